@@ -1,0 +1,11 @@
+namespace CalriRix.Models
+{
+    /// <summary>
+    /// Reply to a location report; only the status text is mapped.
+    /// </summary>
+    public class RegistraUbicacion
+    {
+        [Newtonsoft.Json.JsonProperty("status")]
+        public string Status { get; set; }
+    }
+}

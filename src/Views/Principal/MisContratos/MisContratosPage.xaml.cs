@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using ZXing.Mobile;
 using Xamarin.Essentials;
-using CalriRix.Views.Generales;
 using CalriRix.ViewModels.MasterPrincipal.Contratos;
 
 namespace CalriRix.Views.Principal.MisContratos

@@ -1,7 +1,6 @@
 using CalriRix.Controls;
 using CalriRix.ViewModels.MasterPrincipal.Plan;
 using CalriRix.Models;
-using CalriRix.Services.Loading;
 using CalriRix.Views.Principal.Plan;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Com.OneSignal;
 using ImageCircle.Forms.Plugin.Abstractions;
 using CalriRix.Models;
 using CalriRix.ViewModels.MasterPrincipal.Plan;

@@ -1,7 +1,5 @@
 using CalriRix.Controls;
 using CalriRix.ViewModels.MasterPrincipal.OnDemand;
-using CalriRix.Views.Handlers;
-using CalriRix.Views.Principal.OnDemand.VideoHandler;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -45,7 +45,16 @@ namespace Server
         }
 
         /// <summary>
-        /// Dates travel as yyyy-MM-dd.
+        /// A contract is current until the end of its vigenciah.
+        /// </summary>
+        public static bool Vigente(JsonObject socio)
+        {
+            return socio["vigenciah"] != null
+                && DateTime.ParseExact((string)socio["vigenciah"], "dd/MM/yyyy", CultureInfo.InvariantCulture) >= DateTime.Today;
+        }
+
+        /// <summary>
+        /// Dates in queries and reservations travel as yyyy-MM-dd.
         /// </summary>
         public static string Fecha(DateTime date)
         {

@@ -6,5 +6,6 @@ namespace CalriRix.Helpers
     public class Configuration
     {
          public static string BaseUrl = "http://controlacceso.example";
+         public static string Cliente = "1";
     }
 }

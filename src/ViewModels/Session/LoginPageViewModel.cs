@@ -1,6 +1,11 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Input;
 using CalriRix.DbLocal;
+using CalriRix.Helpers;
+using CalriRix.Models;
 using CalriRix.Views.Principal;
+using CalriRix.Views.Session;
 using Xamarin.Forms;
 
 namespace CalriRix.ViewModels.Session
@@ -36,10 +41,14 @@ namespace CalriRix.ViewModels.Session
         }
 
         public ICommand IngresarCommand { get; }
+        public ICommand OlvideClaveCommand { get; }
+        public ICommand RegistrarmeCommand { get; }
 
         public LoginPageViewModel()
         {
             IngresarCommand = new Command(Ingresar);
+            OlvideClaveCommand = new Command(OlvideClave);
+            RegistrarmeCommand = new Command(Registrarme);
         }
 
         async void Ingresar()
@@ -56,6 +65,27 @@ namespace CalriRix.ViewModels.Session
             {
                 TokenStore.Save(token);
                 Application.Current.MainPage = new NavigationPage(new MasterPrincipalPage());
+            }
+        }
+
+        async void OlvideClave()
+        {
+            await MainPage.Navigation.PushAsync(new RecuperaClavePage());
+        }
+
+        async void Registrarme()
+        {
+            var sedes = await Get<List<SedesTurnosModel>>("sedes");
+            if (sedes == null)
+            {
+                return;
+            }
+
+            var nombre = await MainPage.DisplayActionSheet("Elegí tu sede", "Cancelar", null, sedes.Select(x => x.Sede_nombre).ToArray());
+            var s = sedes.FirstOrDefault(x => x.Sede_nombre == nombre);
+            if (s != null)
+            {
+                await MainPage.Navigation.PushAsync(new RegistroDniPage(Configuration.Cliente, s.Sede, s.Sede, s.Sede_nombre));
             }
         }
     }

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.Windows.Input;
 using CalriRix.Models;
+using CalriRix.Views.Principal.MiPerfil;
+using CalriRix.Views.Principal.MisBeneficios;
+using CalriRix.Views.Principal.MisContratos;
 using Xamarin.Forms;
 
 namespace CalriRix.ViewModels.MasterPrincipal
@@ -15,6 +18,9 @@ namespace CalriRix.ViewModels.MasterPrincipal
         {
             ListMenu = new List<MenuLateral>
             {
+                new MenuLateral { id = 1, TitleMenu = "Mi Perfil", ImageMenu = "perfil.png" },
+                new MenuLateral { id = 2, TitleMenu = "Mis Contratos", ImageMenu = "contratos.png" },
+                new MenuLateral { id = 3, TitleMenu = "Mis Beneficios", ImageMenu = "beneficios.png" },
             };
             ItemClickCommand = new Command<MenuLateral>(ItemClick);
         }
@@ -24,6 +30,9 @@ namespace CalriRix.ViewModels.MasterPrincipal
             Page page;
             switch (menu.id)
             {
+                case 1: page = new MiPerfilPage(); break;
+                case 2: page = new MisContratosPage(); break;
+                case 3: page = new MisBeneficiosPage(); break;
                 default:
                     return;
             }

@@ -45,6 +45,7 @@ namespace Server
 
             SessionEndpoints.Map(app, store);
             RegistroEndpoints.Map(app, store);
+            SocioEndpoints.Map(app, store);
             return app;
         }
 

@@ -43,7 +43,11 @@ namespace Server
                     ["sede"] = (string)body["sede"],
                     ["fechanacimiento"] = (string)body["nacimiento"],
                     ["email"] = email,
-                    ["celular"] = (string)body["telefono"]
+                    ["celular"] = (string)body["telefono"],
+                    // The credential's colours of a member without a category yet.
+                    ["color"] = "#FFFFFF",
+                    ["colorcarnet"] = "#EDEDED",
+                    ["colortexto"] = "#000000"
                 });
                 return Api.Mensaje(200, "¡Listo! Ya sos socio. Ingresá con tu correo " + email + " como usuario y tu DNI como clave.");
             });

@@ -44,6 +44,7 @@ namespace Server
             });
 
             SessionEndpoints.Map(app, store);
+            ReservasEndpoints.Map(app, store);
             return app;
         }
 

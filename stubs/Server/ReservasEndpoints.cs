@@ -1,5 +1,5 @@
 // Part of the back-end's stand-in: the member's reservations (cancelling, the permit, the health
-// declaration) and the gym's surveys.
+// declaration) and the gym's surveys, also those of the experiences and the notifications.
 using System.Globalization;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Mvc;
@@ -134,6 +134,42 @@ namespace Server
                     ["comentario"] = (string)body["comentario"] ?? "",
                 });
                 return Api.Mensaje(200, "¡Gracias por su respuesta!");
+            });
+
+            app.MapGet("/api/experiencias", (HttpContext context) =>
+            {
+                var socio = (string)Api.Socio(context)["id"];
+                var lista = new JsonArray();
+                foreach (var id in store.Data["experiencias"].AsArray().Select(n => (string)n))
+                {
+                    lista.Add(new JsonObject
+                    {
+                        ["idEncuesta"] = id,
+                        ["titulo"] = (string)store.Find("encuestas", "id", id)["titulo"],
+                        ["yavoto"] = SiNo(Respondida(store, socio, id, "")),
+                    });
+                }
+                return Results.Json(lista);
+            });
+
+            // A notification can be answered while its evento names a survey the member has not answered.
+            app.MapGet("/api/notificaciones", (HttpContext context) =>
+            {
+                var socio = (string)Api.Socio(context)["id"];
+                var lista = new JsonArray();
+                foreach (var notificacion in store.List("notificaciones"))
+                {
+                    var evento = (string)notificacion["evento"];
+                    lista.Add(new JsonObject
+                    {
+                        ["titulo"] = (string)notificacion["titulo"],
+                        ["fecha"] = (string)notificacion["fecha"],
+                        ["texto"] = (string)notificacion["texto"],
+                        ["evento"] = evento,
+                        ["responde"] = SiNo(store.Find("encuestas", "id", evento) != null && !Respondida(store, socio, evento, "")),
+                    });
+                }
+                return Results.Json(lista);
             });
         }
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Input;
 using CalriRix.Models;
+using CalriRix.Views.Principal.MisNotificaciones;
 using CalriRix.Views.Principal.MisReservas;
 using Xamarin.Forms;
 
@@ -17,6 +18,8 @@ namespace CalriRix.ViewModels.MasterPrincipal
             ListMenu = new List<MenuLateral>
             {
                 new MenuLateral { id = 5, TitleMenu = "Mis Reservas", ImageMenu = "reservas.png" },
+                new MenuLateral { id = 6, TitleMenu = "Mis Experiencias", ImageMenu = "experiencias.png" },
+                new MenuLateral { id = 7, TitleMenu = "Notificaciones", ImageMenu = "notificaciones.png" },
             };
             ItemClickCommand = new Command<MenuLateral>(ItemClick);
         }
@@ -27,6 +30,8 @@ namespace CalriRix.ViewModels.MasterPrincipal
             switch (menu.id)
             {
                 case 5: page = new MisReservasPage(); break;
+                case 6: page = new MisExperecienciasPage(); break;
+                case 7: page = new MisNotificacionesPage(); break;
                 default:
                     return;
             }

@@ -1,0 +1,10 @@
+namespace CalriRix.ViewModels.MasterPrincipal.Experiencia
+{
+    public class ExperienciaEncuestaPageViewModel : EncuestaViewModel
+    {
+        public ExperienciaEncuestaPageViewModel(string idEncuesta)
+            : base(idEncuesta, "", null)
+        {
+        }
+    }
+}

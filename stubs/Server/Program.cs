@@ -46,6 +46,7 @@ namespace Server
             SessionEndpoints.Map(app, store);
             RegistroEndpoints.Map(app, store);
             SocioEndpoints.Map(app, store);
+            ReservasEndpoints.Map(app, store);
             return app;
         }
 

@@ -4,6 +4,8 @@ using CalriRix.Models;
 using CalriRix.Views.Principal.MiPerfil;
 using CalriRix.Views.Principal.MisBeneficios;
 using CalriRix.Views.Principal.MisContratos;
+using CalriRix.Views.Principal.MisNotificaciones;
+using CalriRix.Views.Principal.MisReservas;
 using Xamarin.Forms;
 
 namespace CalriRix.ViewModels.MasterPrincipal
@@ -21,6 +23,9 @@ namespace CalriRix.ViewModels.MasterPrincipal
                 new MenuLateral { id = 1, TitleMenu = "Mi Perfil", ImageMenu = "perfil.png" },
                 new MenuLateral { id = 2, TitleMenu = "Mis Contratos", ImageMenu = "contratos.png" },
                 new MenuLateral { id = 3, TitleMenu = "Mis Beneficios", ImageMenu = "beneficios.png" },
+                new MenuLateral { id = 5, TitleMenu = "Mis Reservas", ImageMenu = "reservas.png" },
+                new MenuLateral { id = 6, TitleMenu = "Mis Experiencias", ImageMenu = "experiencias.png" },
+                new MenuLateral { id = 7, TitleMenu = "Notificaciones", ImageMenu = "notificaciones.png" },
             };
             ItemClickCommand = new Command<MenuLateral>(ItemClick);
         }
@@ -33,6 +38,9 @@ namespace CalriRix.ViewModels.MasterPrincipal
                 case 1: page = new MiPerfilPage(); break;
                 case 2: page = new MisContratosPage(); break;
                 case 3: page = new MisBeneficiosPage(); break;
+                case 5: page = new MisReservasPage(); break;
+                case 6: page = new MisExperecienciasPage(); break;
+                case 7: page = new MisNotificacionesPage(); break;
                 default:
                     return;
             }

@@ -8,8 +8,8 @@ using Xamarin.Forms;
 namespace CalriRix.ViewModels.MasterPrincipal.MisReservas
 {
     /// <summary>
-    /// The questions of a reservation's health declaration, ticked once answered. The page also
-    /// reloads them each time it appears, so an answer shows its tick on the way back.
+    /// The questions of a reservation's health declaration, ticked once answered. The page loads
+    /// them each time it appears, so an answer shows its tick on the way back.
     /// </summary>
     public class MisReservasDDJJPageViewModel : BaseViewModel
     {
@@ -45,7 +45,6 @@ namespace CalriRix.ViewModels.MasterPrincipal.MisReservas
             this.idReserva = idReserva;
             IsBusyCommand = new Command(LoadExperiencia);
             ItemClickCommand = new Command<ExperienciasModel>(ItemClick);
-            LoadExperiencia();
         }
 
         public async void LoadExperiencia()

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Input;
 using CalriRix.Models;
+using CalriRix.Views.Principal.Plan;
 using Xamarin.Forms;
 
 namespace CalriRix.ViewModels.MasterPrincipal
@@ -15,6 +16,7 @@ namespace CalriRix.ViewModels.MasterPrincipal
         {
             ListMenu = new List<MenuLateral>
             {
+                new MenuLateral { id = 8, TitleMenu = "Mis Planes", ImageMenu = "planes.png" },
             };
             ItemClickCommand = new Command<MenuLateral>(ItemClick);
         }
@@ -24,6 +26,7 @@ namespace CalriRix.ViewModels.MasterPrincipal
             Page page;
             switch (menu.id)
             {
+                case 8: page = new PlanesPage(); break;
                 default:
                     return;
             }

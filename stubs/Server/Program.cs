@@ -45,6 +45,7 @@ namespace Server
 
             SessionEndpoints.Map(app, store);
             PlanesEndpoints.Map(app, store);
+            OnDemandEndpoints.Map(app, store);
             return app;
         }
 

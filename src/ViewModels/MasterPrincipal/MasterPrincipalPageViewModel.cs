@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Input;
 using CalriRix.Models;
+using CalriRix.Views.Principal.OnDemand;
 using CalriRix.Views.Principal.Plan;
 using Xamarin.Forms;
 
@@ -17,6 +18,7 @@ namespace CalriRix.ViewModels.MasterPrincipal
             ListMenu = new List<MenuLateral>
             {
                 new MenuLateral { id = 8, TitleMenu = "Mis Planes", ImageMenu = "planes.png" },
+                new MenuLateral { id = 9, TitleMenu = "On Demand", ImageMenu = "ondemand.png" },
             };
             ItemClickCommand = new Command<MenuLateral>(ItemClick);
         }
@@ -27,6 +29,7 @@ namespace CalriRix.ViewModels.MasterPrincipal
             switch (menu.id)
             {
                 case 8: page = new PlanesPage(); break;
+                case 9: page = new OnDemandPage(); break;
                 default:
                     return;
             }

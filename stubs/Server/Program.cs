@@ -47,6 +47,8 @@ namespace Server
             RegistroEndpoints.Map(app, store);
             SocioEndpoints.Map(app, store);
             ReservasEndpoints.Map(app, store);
+            PlanesEndpoints.Map(app, store);
+            OnDemandEndpoints.Map(app, store);
             return app;
         }
 

@@ -6,6 +6,8 @@ using CalriRix.Views.Principal.MisBeneficios;
 using CalriRix.Views.Principal.MisContratos;
 using CalriRix.Views.Principal.MisNotificaciones;
 using CalriRix.Views.Principal.MisReservas;
+using CalriRix.Views.Principal.OnDemand;
+using CalriRix.Views.Principal.Plan;
 using Xamarin.Forms;
 
 namespace CalriRix.ViewModels.MasterPrincipal
@@ -26,6 +28,8 @@ namespace CalriRix.ViewModels.MasterPrincipal
                 new MenuLateral { id = 5, TitleMenu = "Mis Reservas", ImageMenu = "reservas.png" },
                 new MenuLateral { id = 6, TitleMenu = "Mis Experiencias", ImageMenu = "experiencias.png" },
                 new MenuLateral { id = 7, TitleMenu = "Notificaciones", ImageMenu = "notificaciones.png" },
+                new MenuLateral { id = 8, TitleMenu = "Mis Planes", ImageMenu = "planes.png" },
+                new MenuLateral { id = 9, TitleMenu = "On Demand", ImageMenu = "ondemand.png" },
             };
             ItemClickCommand = new Command<MenuLateral>(ItemClick);
         }
@@ -41,6 +45,8 @@ namespace CalriRix.ViewModels.MasterPrincipal
                 case 5: page = new MisReservasPage(); break;
                 case 6: page = new MisExperecienciasPage(); break;
                 case 7: page = new MisNotificacionesPage(); break;
+                case 8: page = new PlanesPage(); break;
+                case 9: page = new OnDemandPage(); break;
                 default:
                     return;
             }

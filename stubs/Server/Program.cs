@@ -44,6 +44,7 @@ namespace Server
             });
 
             SessionEndpoints.Map(app, store);
+            TurnosEndpoints.Map(app, store);
             return app;
         }
 

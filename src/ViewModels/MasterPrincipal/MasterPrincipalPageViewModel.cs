@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Windows.Input;
 using CalriRix.Models;
+using CalriRix.Views.Principal.MisIndicadores;
+using CalriRix.Views.Principal.MisTurnos;
 using Xamarin.Forms;
 
 namespace CalriRix.ViewModels.MasterPrincipal
@@ -15,6 +17,8 @@ namespace CalriRix.ViewModels.MasterPrincipal
         {
             ListMenu = new List<MenuLateral>
             {
+                new MenuLateral { id = 4, TitleMenu = "Reservas de turnos", ImageMenu = "turnos.png" },
+                new MenuLateral { id = 11, TitleMenu = "Indicadores", ImageMenu = "indicadores.png" },
             };
             ItemClickCommand = new Command<MenuLateral>(ItemClick);
         }
@@ -24,6 +28,8 @@ namespace CalriRix.ViewModels.MasterPrincipal
             Page page;
             switch (menu.id)
             {
+                case 4: page = new SedesTurnosPage(); break;
+                case 11: page = new SedesIndicadoresPage(); break;
                 default:
                     return;
             }

@@ -1,7 +1,7 @@
 namespace CalriRix.Models
 {
     /// <summary>
-    /// A class of the timetable on one date, as listed and detailed.
+    /// A class of the timetable on one date, as listed, detailed and streamed live.
     /// </summary>
     public class ReservaTurnosModel
     {
@@ -43,5 +43,11 @@ namespace CalriRix.Models
 
         [Newtonsoft.Json.JsonProperty("photo")]
         public string Photo { get; set; }
+
+        /// <summary>
+        /// The stream's address of a live class.
+        /// </summary>
+        [Newtonsoft.Json.JsonProperty("canal")]
+        public string Canal { get; set; }
     }
 }

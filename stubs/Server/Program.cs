@@ -45,6 +45,7 @@ namespace Server
 
             SessionEndpoints.Map(app, store);
             TurnosEndpoints.Map(app, store);
+            VivoEndpoints.Map(app, store);
             return app;
         }
 

@@ -12,9 +12,8 @@ namespace Server
         {
             app.MapGet("/api/turnos", (string sede, string fecha) =>
             {
-                var dia = Dia(fecha);
                 var turnos = store.List("turnos")
-                    .Where(t => (string)t["sede"] == sede && t["dias"].AsArray().Any(d => (int)d == (int)dia.DayOfWeek))
+                    .Where(t => SeDicta(t, sede, Dia(fecha)))
                     .Select(t => (JsonNode)Turno(store, t, fecha));
                 return Results.Json(new JsonArray(turnos.ToArray()));
             });
@@ -113,7 +112,7 @@ namespace Server
             {
                 var hoy = Store.Fecha(DateTime.Today);
                 var turnos = store.List("turnos")
-                    .Where(t => (string)t["sede"] == sede && t["dias"].AsArray().Any(d => (int)d == (int)DateTime.Today.DayOfWeek))
+                    .Where(t => SeDicta(t, sede, DateTime.Today))
                     .ToList();
                 var lugares = turnos.Sum(t => (int)t["capacidad"]);
                 var reservas = turnos.Sum(t => Reservas(store, (string)t["id"], hoy).Count());
@@ -123,9 +122,17 @@ namespace Server
             });
         }
 
-        static DateTime Dia(string fecha)
+        public static DateTime Dia(string fecha)
         {
             return DateTime.ParseExact(fecha, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Whether a class of a weekly timetable (turnos or vivo) is given at that sede that day.
+        /// </summary>
+        public static bool SeDicta(JsonObject clase, string sede, DateTime dia)
+        {
+            return (string)clase["sede"] == sede && clase["dias"].AsArray().Any(d => (int)d == (int)dia.DayOfWeek);
         }
 
         static IEnumerable<JsonObject> Reservas(Store store, string turno, string fecha)

@@ -49,6 +49,8 @@ namespace Server
             ReservasEndpoints.Map(app, store);
             PlanesEndpoints.Map(app, store);
             OnDemandEndpoints.Map(app, store);
+            TurnosEndpoints.Map(app, store);
+            VivoEndpoints.Map(app, store);
             return app;
         }
 

@@ -18,7 +18,7 @@ namespace Server
                     .OrderByDescending(r => (string)r["fecha"] + " " + (string)Turno(store, r)["inicio"]))
                 {
                     var turno = Turno(store, reserva);
-                    var pasada = Pasada(reserva);
+                    var pasada = Store.Pasada(reserva);
                     var encuesta = (string)turno["encuesta"] ?? "";
                     lista.Add(new JsonObject
                     {
@@ -43,7 +43,7 @@ namespace Server
                 {
                     return Api.Mensaje(400, "La reserva no existe.");
                 }
-                if (Pasada(reserva))
+                if (Store.Pasada(reserva))
                 {
                     return Api.Mensaje(400, "No se puede cancelar la reserva de una clase ya pasada.");
                 }
@@ -54,7 +54,7 @@ namespace Server
             app.MapGet("/api/permiso", (HttpContext context, string idreserva) =>
             {
                 var reserva = DelSocio(store, context, idreserva);
-                if (reserva == null || Pasada(reserva) || (string)Turno(store, reserva)["permiso"] != "S")
+                if (reserva == null || Store.Pasada(reserva) || (string)Turno(store, reserva)["permiso"] != "S")
                 {
                     return Api.Mensaje(400, "Esta reserva no tiene permiso de ingreso.");
                 }
@@ -69,7 +69,7 @@ namespace Server
             app.MapGet("/api/ddjj", (HttpContext context, string idreserva) =>
             {
                 var reserva = DelSocio(store, context, idreserva);
-                if (reserva == null || Pasada(reserva) || (string)Turno(store, reserva)["ddjj"] != "S")
+                if (reserva == null || Store.Pasada(reserva) || (string)Turno(store, reserva)["ddjj"] != "S")
                 {
                     return Api.Mensaje(400, "Esta reserva no pide declaración jurada de salud.");
                 }
@@ -187,17 +187,12 @@ namespace Server
             return reserva != null && (string)reserva["socio"] == (string)Api.Socio(context)["id"] ? reserva : null;
         }
 
-        static bool Pasada(JsonObject reserva)
-        {
-            return string.CompareOrdinal((string)reserva["fecha"], Store.Fecha(DateTime.Today)) < 0;
-        }
-
         /// <summary>
         /// The reservation's day as members read it, with the class's start: "dd/MM/yyyy HH:mm".
         /// </summary>
         static string Cuando(Store store, JsonObject reserva)
         {
-            var dia = DateTime.ParseExact((string)reserva["fecha"], "yyyy-MM-dd", CultureInfo.InvariantCulture);
+            var dia = Store.Dia((string)reserva["fecha"]);
             return dia.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + " " + (string)Turno(store, reserva)["inicio"];
         }
 

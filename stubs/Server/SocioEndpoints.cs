@@ -34,16 +34,15 @@ namespace Server
                 contratos["logo"] = (string)store.Find("sedes", "sede", (string)socio["sede"])["sede_logo"];
 
                 // Attendance: the member's reservations of days gone by.
-                var hoy = Store.Fecha(DateTime.Today);
                 var pasadas = store.List("reservas")
-                    .Where(r => (string)r["socio"] == (string)socio["id"] && string.CompareOrdinal((string)r["fecha"], hoy) < 0)
+                    .Where(r => (string)r["socio"] == (string)socio["id"] && Store.Pasada(r))
                     .OrderBy(r => (string)r["fecha"])
                     .ToList();
                 contratos["asistencias"] = pasadas.Count.ToString(CultureInfo.InvariantCulture);
                 if (pasadas.Count > 0)
                 {
                     var ultima = pasadas.Last();
-                    var fecha = DateTime.ParseExact((string)ultima["fecha"], "yyyy-MM-dd", CultureInfo.InvariantCulture);
+                    var fecha = Store.Dia((string)ultima["fecha"]);
                     contratos["ultimaclase"] = (string)store.Find("turnos", "id", (string)ultima["turno"])["descripcion_concepto"]
                         + " " + fecha.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                 }

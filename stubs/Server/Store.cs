@@ -60,5 +60,18 @@ namespace Server
         {
             return date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
         }
+
+        public static DateTime Dia(string fecha)
+        {
+            return DateTime.ParseExact(fecha, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// A reservation is past from the day after its class.
+        /// </summary>
+        public static bool Pasada(JsonObject reserva)
+        {
+            return string.CompareOrdinal((string)reserva["fecha"], Fecha(DateTime.Today)) < 0;
+        }
     }
 }

@@ -13,7 +13,7 @@ namespace Server
             app.MapGet("/api/turnos", (string sede, string fecha) =>
             {
                 var turnos = store.List("turnos")
-                    .Where(t => SeDicta(t, sede, Dia(fecha)))
+                    .Where(t => SeDicta(t, sede, Store.Dia(fecha)))
                     .Select(t => (JsonNode)Turno(store, t, fecha));
                 return Results.Json(new JsonArray(turnos.ToArray()));
             });
@@ -122,11 +122,6 @@ namespace Server
             });
         }
 
-        public static DateTime Dia(string fecha)
-        {
-            return DateTime.ParseExact(fecha, "yyyy-MM-dd", CultureInfo.InvariantCulture);
-        }
-
         /// <summary>
         /// Whether a class of a weekly timetable (turnos or vivo) is given at that sede that day.
         /// </summary>
@@ -190,7 +185,7 @@ namespace Server
 
         static string Clase(JsonObject turno, string fecha)
         {
-            return turno["descripcion_concepto"] + " del " + Dia(fecha).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + " a las " + turno["inicio"];
+            return turno["descripcion_concepto"] + " del " + Store.Dia(fecha).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + " a las " + turno["inicio"];
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Server
             app.MapGet("/api/vivo", (string sede, string fecha) =>
             {
                 var clases = store.List("vivo")
-                    .Where(v => TurnosEndpoints.SeDicta(v, sede, TurnosEndpoints.Dia(fecha)))
+                    .Where(v => TurnosEndpoints.SeDicta(v, sede, Store.Dia(fecha)))
                     .Select(v => (JsonNode)new JsonObject
                     {
                         ["id"] = (string)v["id"],

@@ -78,6 +78,16 @@ namespace CalriRix.Tests
         }
 
         /// <summary>
+        /// Taps the menu entry of that id and gives the view model of the page it opens.
+        /// </summary>
+        public T OpenMenu<T>(int id)
+        {
+            var menu = (ViewModels.MasterPrincipal.MasterPrincipalPageViewModel)Top.BindingContext;
+            Run(() => menu.ItemClickCommand.Execute(menu.ListMenu.First(m => m.id == id)));
+            return (T)Top.BindingContext;
+        }
+
+        /// <summary>
         /// Pushes a page as the app does and gives its view model once its loads are done.
         /// </summary>
         public T Open<T>(Func<Page> create)

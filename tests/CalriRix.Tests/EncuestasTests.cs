@@ -1,5 +1,4 @@
 using CalriRix.ViewModels;
-using CalriRix.ViewModels.MasterPrincipal;
 using CalriRix.ViewModels.MasterPrincipal.Experiencia;
 using CalriRix.ViewModels.MasterPrincipal.Notificaciones;
 using CalriRix.Views.Principal.MiExperiencia;
@@ -13,17 +12,7 @@ namespace CalriRix.Tests
         static T Menu<T>(AppHarness app, int id)
         {
             app.SignIn("ana@calririx.test", "ana123");
-            var menu = (MasterPrincipalPageViewModel)app.Top.BindingContext;
-            app.Run(() => menu.ItemClickCommand.Execute(menu.ListMenu.First(m => m.id == id)));
-            return (T)app.Top.BindingContext;
-        }
-
-        static void Responder(AppHarness app)
-        {
-            var encuesta = (EncuestaViewModel)app.Top.BindingContext;
-            encuesta.SelectedPicker = encuesta.ListaPicker[1];
-            encuesta.Comentario = "Bien";
-            app.Run(() => encuesta.EncuestaCommand.Execute(null));
+            return app.OpenMenu<T>(id);
         }
 
         [Fact]
@@ -36,7 +25,7 @@ namespace CalriRix.Tests
             app.Run(() => vm.ItemClickCommand.Execute(vm.ListExperiencia[0]));
             Assert.IsType<MisExperienciasEncuestaPage>(app.Top);
             Assert.Equal("¿Cómo calificás la atención en recepción?", ((EncuestaViewModel)app.Top.BindingContext).Titulo);
-            Responder(app);
+            ReservasTests.Responder(app, 1);
             Assert.Equal(new[] { "¡Gracias por su respuesta!" }, app.Alerts);
 
             app.Run(() => vm.IsBusyCommand.Execute(null));
@@ -57,7 +46,7 @@ namespace CalriRix.Tests
 
             app.Run(() => vm.EncuestaCommand.Execute(vm.ListNotificaciones[0]));
             Assert.IsType<MisNotificacionesEncuestaPage>(app.Top);
-            Responder(app);
+            ReservasTests.Responder(app, 1);
             Assert.Equal("¡Gracias por su respuesta!", app.Alerts.Last());
 
             app.Run(() => vm.IsBusyCommand.Execute(null));

@@ -1,5 +1,4 @@
 using CalriRix.Helpers;
-using CalriRix.ViewModels.MasterPrincipal;
 using CalriRix.ViewModels.MasterPrincipal.OnDemand;
 using CalriRix.Views.Principal.OnDemand;
 using Xamarin.Forms;
@@ -18,10 +17,8 @@ namespace CalriRix.Tests
             App.Ancho = 360;
             App.Alto = 640;
             app.SignIn("ana@calririx.test", "ana123");
-            var menu = (MasterPrincipalPageViewModel)app.Top.BindingContext;
-            app.Run(() => menu.ItemClickCommand.Execute(menu.ListMenu.First(m => m.id == 9)));
+            var categorias = app.OpenMenu<OnDemandPageViewModel>(9);
             Assert.IsType<OnDemandPage>(app.Top);
-            var categorias = (OnDemandPageViewModel)app.Top.BindingContext;
             Assert.Equal(new[] { "Yoga", "Funcional" }, categorias.ListOnDemand.Select(c => c.Clase));
             Assert.All(categorias.ListOnDemand, c => Assert.NotNull(c.ImageConvert));
 

@@ -1,5 +1,4 @@
 using CalriRix.Models;
-using CalriRix.ViewModels.MasterPrincipal;
 using CalriRix.ViewModels.MasterPrincipal.Plan;
 using CalriRix.Views.Principal.MisPlanes;
 using CalriRix.Views.Principal.Plan;
@@ -14,9 +13,7 @@ namespace CalriRix.Tests
         {
             using var app = new AppHarness();
             app.SignIn("ana@calririx.test", "ana123");
-            var menu = (MasterPrincipalPageViewModel)app.Top.BindingContext;
-            app.Run(() => menu.ItemClickCommand.Execute(menu.ListMenu.First(m => m.id == 8)));
-            var planes = (PlanesPageViewModel)app.Top.BindingContext;
+            var planes = app.OpenMenu<PlanesPageViewModel>(8);
             Assert.IsType<PlanesPage>(app.Top);
             Assert.Equal(new[] { "Hipertrofia - Etapa 1", "Resistencia aeróbica" }, planes.ListPlanes.Select(p => p.Plan));
             Assert.Equal("01/12/2026", planes.ListPlanes[0].Fecha);

@@ -1,6 +1,5 @@
 using CalriRix.Models;
 using CalriRix.ViewModels;
-using CalriRix.ViewModels.MasterPrincipal;
 using CalriRix.ViewModels.MasterPrincipal.MisReservas;
 using CalriRix.Views.Principal.MiExperiencia;
 using CalriRix.Views.Principal.MisReservas;
@@ -19,9 +18,7 @@ namespace CalriRix.Tests
         static ReservasPageViewModel MisReservas(AppHarness app)
         {
             app.SignIn("ana@calririx.test", "ana123");
-            var menu = (MasterPrincipalPageViewModel)app.Top.BindingContext;
-            app.Run(() => menu.ItemClickCommand.Execute(menu.ListMenu.First(m => m.id == 5)));
-            return (ReservasPageViewModel)app.Top.BindingContext;
+            return app.OpenMenu<ReservasPageViewModel>(5);
         }
 
         static HistorialReservaModel Reserva(ReservasPageViewModel vm, string id)
@@ -29,7 +26,10 @@ namespace CalriRix.Tests
             return vm.ListhistorialReserva.FirstOrDefault(r => r.IdReserva == id);
         }
 
-        static void Responder(AppHarness app, int opcion)
+        /// <summary>
+        /// Answers the survey on top with that option and a comment.
+        /// </summary>
+        internal static void Responder(AppHarness app, int opcion)
         {
             var encuesta = (EncuestaViewModel)app.Top.BindingContext;
             encuesta.SelectedPicker = encuesta.ListaPicker[opcion];

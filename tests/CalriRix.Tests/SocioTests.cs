@@ -1,5 +1,4 @@
 using System.Globalization;
-using CalriRix.ViewModels.MasterPrincipal;
 using CalriRix.ViewModels.MasterPrincipal.Contratos;
 using CalriRix.ViewModels.MasterPrincipal.MisBeneficios;
 using CalriRix.ViewModels.MasterPrincipal.Perfil;
@@ -12,13 +11,6 @@ namespace CalriRix.Tests
 {
     public class SocioTests
     {
-        static T OpenFromMenu<T>(AppHarness app, int id)
-        {
-            var menu = (MasterPrincipalPageViewModel)app.Top.BindingContext;
-            app.Run(() => menu.ItemClickCommand.Execute(menu.ListMenu.First(m => m.id == id)));
-            return (T)app.Top.BindingContext;
-        }
-
         static string Dia(int dias)
         {
             return DateTime.Today.AddDays(dias).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
@@ -35,7 +27,7 @@ namespace CalriRix.Tests
         {
             using var app = new AppHarness();
             app.SignIn("bruno@calririx.test", "bruno123");
-            var vm = OpenFromMenu<PerfilViewModel>(app, 1);
+            var vm = app.OpenMenu<PerfilViewModel>(1);
             var p = vm.Perfil;
             Assert.Equal(new[] { "Bruno Díaz", "1002", "Socio Gold", "Categoría Plata", "Vigente hasta 30/06/2027", "430 puntos" },
                 new[] { p.Nombre, p.Nrosocio, p.Categoria, p.Sistema_puntos_categoria, p.Sistema_puntos_vigencia, p.Sistema_puntos_puntos });
@@ -51,7 +43,7 @@ namespace CalriRix.Tests
             using (var app = new AppHarness())
             {
                 app.SignIn("ana@calririx.test", "ana123");
-                var vm = OpenFromMenu<ContratosViewModel>(app, 2);
+                var vm = app.OpenMenu<ContratosViewModel>(2);
                 Assert.True(vm.IsVisibleContratos);
                 Assert.False(vm.IsVisibleNoContratos);
                 Assert.Equal("Pase libre musculación y clases", vm.Contratos.Actividad);
@@ -68,7 +60,7 @@ namespace CalriRix.Tests
             using (var app = new AppHarness())
             {
                 app.SignIn("carla@calririx.test", "carla123");
-                var vm = OpenFromMenu<ContratosViewModel>(app, 2);
+                var vm = app.OpenMenu<ContratosViewModel>(2);
                 Assert.False(vm.IsVisibleContratos);
                 Assert.True(vm.IsVisibleNoContratos);
                 Assert.Equal("Carla Suárez", vm.Contratos.Nombre);
@@ -86,7 +78,7 @@ namespace CalriRix.Tests
         {
             using var app = new AppHarness();
             app.SignIn("ana@calririx.test", "ana123");
-            var vm = OpenFromMenu<MisBeneficiosPageViewModel>(app, 3);
+            var vm = app.OpenMenu<MisBeneficiosPageViewModel>(3);
             Assert.Equal(new[] { "20% en Farmacia del Centro", "2x1 en jugos naturales", "15% en indumentaria deportiva" },
                 vm.ListPublicidad.Select(b => b.Titulo));
             Assert.All(vm.ListPublicidad, b => Assert.NotNull(b.ImagenConvert));
@@ -101,7 +93,7 @@ namespace CalriRix.Tests
         {
             using var app = new AppHarness();
             app.SignIn("bruno@calririx.test", "bruno123");
-            OpenFromMenu<MisBeneficiosPageViewModel>(app, 3);
+            app.OpenMenu<MisBeneficiosPageViewModel>(3);
             app.Run(() => ((IMenuItemController)app.Top.ToolbarItems.Single()).Activate());
             Assert.IsType<CredencialPage>(app.Top);
 

@@ -1,5 +1,4 @@
 using System.Globalization;
-using CalriRix.ViewModels.MasterPrincipal;
 using CalriRix.ViewModels.MasterPrincipal.Indicadores;
 using CalriRix.ViewModels.MasterPrincipal.Turnos;
 using CalriRix.Views.Principal.MisTurnos;
@@ -12,16 +11,9 @@ namespace CalriRix.Tests
     {
         static readonly string Hoy = DateTime.Today.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
 
-        static T Menu<T>(AppHarness app, int id)
-        {
-            var menu = (MasterPrincipalPageViewModel)app.Top.BindingContext;
-            app.Run(() => menu.ItemClickCommand.Execute(menu.ListMenu.First(m => m.id == id)));
-            return (T)app.Top.BindingContext;
-        }
-
         static TurnosPageViewModel Turnos(AppHarness app, string sede)
         {
-            var sedes = Menu<SedesTurnosPageViewModel>(app, 4);
+            var sedes = app.OpenMenu<SedesTurnosPageViewModel>(4);
             app.Run(() => sedes.ItemClickCommand.Execute(sedes.ListReservas.First(s => s.Sede == sede)));
             return (TurnosPageViewModel)app.Top.BindingContext;
         }
@@ -120,7 +112,7 @@ namespace CalriRix.Tests
             app.SignIn("ana@calririx.test", "ana123");
             void Indicadores()
             {
-                var sedes = Menu<SedesIndicadoresPageViewModel>(app, 11);
+                var sedes = app.OpenMenu<SedesIndicadoresPageViewModel>(11);
                 app.Run(() => sedes.ItemClickCommand.Execute(sedes.ListReservas.First(s => s.Sede == "1")));
                 app.Run(() => app.App.MainPage.Navigation.PopAsync());
             }

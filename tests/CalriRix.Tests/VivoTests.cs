@@ -1,4 +1,3 @@
-using CalriRix.ViewModels.MasterPrincipal;
 using CalriRix.ViewModels.MasterPrincipal.Vivo;
 using CalriRix.Views.Principal.Vivo;
 using Xunit;
@@ -10,9 +9,7 @@ namespace CalriRix.Tests
         static VivoPageViewModel Vivo(AppHarness app, string usuario, string clave, string sede)
         {
             app.SignIn(usuario, clave);
-            var menu = (MasterPrincipalPageViewModel)app.Top.BindingContext;
-            app.Run(() => menu.ItemClickCommand.Execute(menu.ListMenu.First(m => m.id == 10)));
-            var sedes = (SedesVivoPageViewModel)app.Top.BindingContext;
+            var sedes = app.OpenMenu<SedesVivoPageViewModel>(10);
             app.Run(() => sedes.ItemClickCommand.Execute(sedes.ListReservas.First(s => s.Sede == sede)));
             return (VivoPageViewModel)app.Top.BindingContext;
         }

@@ -86,7 +86,17 @@ namespace CalriRix.Tests
 
             // A day of Yoga (even weekdays) with no booking seeded.
             var dia = DateTime.Today.AddDays((int)DateTime.Today.AddDays(2).DayOfWeek % 2 == 0 ? 2 : 3);
+            // The rows of the day before go before the new date's come, so none is tapped for it.
+            var vacias = new List<bool>();
+            turnos.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == "ListReservas")
+                {
+                    vacias.Add(turnos.ListReservas == null);
+                }
+            };
             app.Run(() => turnos.Date = dia);
+            Assert.Equal(new[] { true, false }, vacias);
             Assert.Equal(new[] { "Spinning", "Yoga" }, turnos.ListReservas.Select(t => t.DescripcionConcepto));
             Assert.Equal(24, turnos.ListReservas[0].Cupo);
 

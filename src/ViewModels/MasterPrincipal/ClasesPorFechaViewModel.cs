@@ -26,6 +26,8 @@ namespace CalriRix.ViewModels.MasterPrincipal
             {
                 if (SetProperty(ref date, value))
                 {
+                    // The rows of the date before are not to be tapped while this one loads.
+                    ListReservas = null;
                     LoadClases();
                 }
             }
@@ -62,7 +64,13 @@ namespace CalriRix.ViewModels.MasterPrincipal
         async void LoadClases()
         {
             IsBusy = true;
-            ListReservas = await Get<List<ReservaTurnosModel>>(path + "?sede=" + Uri.EscapeDataString(sede) + "&fecha=" + Fecha);
+            var fecha = Fecha;
+            var clases = await Get<List<ReservaTurnosModel>>(path + "?sede=" + Uri.EscapeDataString(sede) + "&fecha=" + fecha);
+            // An answer for a date picked before would show its classes under the new one.
+            if (fecha == Fecha)
+            {
+                ListReservas = clases;
+            }
             IsBusy = false;
         }
 

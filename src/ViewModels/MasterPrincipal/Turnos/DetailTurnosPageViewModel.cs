@@ -145,7 +145,7 @@ namespace CalriRix.ViewModels.MasterPrincipal.Turnos
             {
                 var lugar = salas.FirstOrDefault(s => s.Posicion == n.ToString());
                 SetProperty(ref fotos[n - 1], ImageConvert.ConvertToBase(lugar?.Icono), "PhotoConvert" + n);
-                SetProperty(ref libres[n - 1], (bool?)(lugar?.Estado == "L"), "IsVisible" + n);
+                SetProperty(ref libres[n - 1], lugar?.Estado == "L", "IsVisible" + n);
             }
         }
 

@@ -73,18 +73,7 @@ namespace Server
                 {
                     return Api.Mensaje(400, "Esta reserva no pide declaración jurada de salud.");
                 }
-                var socio = (string)Api.Socio(context)["id"];
-                var lista = new JsonArray();
-                foreach (var id in store.Data["ddjj"].AsArray().Select(n => (string)n))
-                {
-                    lista.Add(new JsonObject
-                    {
-                        ["idEncuesta"] = id,
-                        ["titulo"] = (string)store.Find("encuestas", "id", id)["titulo"],
-                        ["yavoto"] = SiNo(Respondida(store, socio, id, idreserva)),
-                    });
-                }
-                return Results.Json(lista);
+                return Results.Json(Encuestas(store, context, "ddjj", idreserva));
             });
 
             // The options of a survey, one row each; idrespuesta is the option's place from 1.
@@ -136,21 +125,7 @@ namespace Server
                 return Api.Mensaje(200, "¡Gracias por su respuesta!");
             });
 
-            app.MapGet("/api/experiencias", (HttpContext context) =>
-            {
-                var socio = (string)Api.Socio(context)["id"];
-                var lista = new JsonArray();
-                foreach (var id in store.Data["experiencias"].AsArray().Select(n => (string)n))
-                {
-                    lista.Add(new JsonObject
-                    {
-                        ["idEncuesta"] = id,
-                        ["titulo"] = (string)store.Find("encuestas", "id", id)["titulo"],
-                        ["yavoto"] = SiNo(Respondida(store, socio, id, "")),
-                    });
-                }
-                return Results.Json(lista);
-            });
+            app.MapGet("/api/experiencias", (HttpContext context) => Results.Json(Encuestas(store, context, "experiencias", "")));
 
             // A notification can be answered while its evento names a survey the member has not answered.
             app.MapGet("/api/notificaciones", (HttpContext context) =>
@@ -194,6 +169,26 @@ namespace Server
         {
             var dia = Store.Dia((string)reserva["fecha"]);
             return dia.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + " " + (string)Turno(store, reserva)["inicio"];
+        }
+
+        /// <summary>
+        /// The surveys listed under that name, as ExperienciasModel reads them: yavoto once the
+        /// member answered one, for that reservation ("" for none).
+        /// </summary>
+        static JsonArray Encuestas(Store store, HttpContext context, string nombre, string idreserva)
+        {
+            var socio = (string)Api.Socio(context)["id"];
+            var lista = new JsonArray();
+            foreach (var id in store.Data[nombre].AsArray().Select(n => (string)n))
+            {
+                lista.Add(new JsonObject
+                {
+                    ["idEncuesta"] = id,
+                    ["titulo"] = (string)store.Find("encuestas", "id", id)["titulo"],
+                    ["yavoto"] = SiNo(Respondida(store, socio, id, idreserva)),
+                });
+            }
+            return lista;
         }
 
         static bool Respondida(Store store, string socio, string idEncuesta, string idreserva)

@@ -23,14 +23,7 @@ namespace Server
             app.MapGet("/api/contratos", (HttpContext context) =>
             {
                 var socio = Api.Socio(context);
-                var contratos = Copy(socio, Socio);
-                if (Store.Vigente(socio))
-                {
-                    foreach (var key in Contrato)
-                    {
-                        contratos[key] = socio[key]?.DeepClone();
-                    }
-                }
+                var contratos = Copy(socio, Store.Vigente(socio) ? Socio.Concat(Contrato).ToArray() : Socio);
                 contratos["logo"] = (string)store.Find("sedes", "sede", (string)socio["sede"])["sede_logo"];
 
                 // Attendance: the member's reservations of days gone by.

@@ -24,12 +24,13 @@ namespace Server
             {
                 var turno = store.Find("turnos", "id", id);
                 var iconos = store.Data["iconos"];
+                var reservas = Reservas(store, id, fecha).ToList();
                 var salas = new JsonArray();
                 if ((string)turno["lugares"] == "S")
                 {
                     foreach (var (sector, posicion) in Lugares(turno))
                     {
-                        var ocupado = Reservas(store, id, fecha).Any(r => (string)r["sector"] == sector && (string)r["posicion"] == posicion);
+                        var ocupado = reservas.Any(r => (string)r["sector"] == sector && (string)r["posicion"] == posicion);
                         salas.Add(new JsonObject
                         {
                             ["sector"] = sector,
